@@ -20,9 +20,8 @@ namespace DuplicateFinder.Comparers
         /// <param name="firstFolder">Name of the first folder.</param>        
         public FileListComparer(string firstFolder)
         {
-            // Folder text is matched against lowercased paths, so it must already be lowercase to
-            // ever match.
-            this.m_FirstFolder = firstFolder;
+            // Folder text is matched against lowercased paths.
+            this.m_FirstFolder = firstFolder.ToLower();
         }
 
         #region IComparer Members
@@ -74,13 +73,14 @@ namespace DuplicateFinder.Comparers
                 return fileInfoA[3].CompareTo(fileInfoB[3]);
             }
 
-            // When both entries lie in the preferred folder, A is placed first.
-            if (fileInfoA[4].ToLower().Contains(this.m_FirstFolder))
+            // A preferred-folder entry goes ahead of one outside it; when both lie in it, or
+            // neither, the fallback order decides.
+            if (fileInfoA[4].ToLower().Contains(this.m_FirstFolder) && !fileInfoB[4].ToLower().Contains(this.m_FirstFolder))
             {
                 return -1;
             }
 
-            if (fileInfoB[4].ToLower().Contains(this.m_FirstFolder))
+            if (fileInfoB[4].ToLower().Contains(this.m_FirstFolder) && !fileInfoA[4].ToLower().Contains(this.m_FirstFolder))
             {
                 return 1;
             }

@@ -59,6 +59,21 @@ namespace DuplicateFinder.Comparers.Tests
         }
 
         /// <summary>
+        /// Two rows in the preferred folder compare with opposite signs, and a folder given with
+        /// capitals is still preferred.
+        /// </summary>
+        [Fact]
+        public void PreferredFolderRowsCompareConsistently()
+        {
+            FileListComparer comparer = new FileListComparer("/keep");
+            string[] first = Row("a", "1", "/keep/a");
+            string[] second = Row("b", "1", "/keep/b");
+
+            Assert.Equal(-comparer.FileNameComparer(first, second), comparer.FileNameComparer(second, first));
+            Assert.True(new FileListComparer("/Keep").FileNameComparer(Row("c", "1", "/a"), Row("a", "1", "/Keep/a")) > 0);
+        }
+
+        /// <summary>
         /// Number columns compare as numbers, text columns as text, and descending reverses both.
         /// </summary>
         [Fact]
