@@ -53,7 +53,7 @@ namespace DuplicateFinder.Comparers
                     // FormatException from long.Parse.
                     xUn = long.Parse(((ListViewItem)x).SubItems[this.m_Column].Text);
                     yUn = long.Parse(((ListViewItem)y).SubItems[this.m_Column].Text);
-                    return xUn >= yUn ? 1 : -1;
+                    return xUn.CompareTo(yUn);
                 }
             }
             else
@@ -68,7 +68,7 @@ namespace DuplicateFinder.Comparers
                 {
                     xUn = long.Parse(((ListViewItem)x).SubItems[this.m_Column].Text);
                     yUn = long.Parse(((ListViewItem)y).SubItems[this.m_Column].Text);
-                    return xUn <= yUn ? 1 : -1;
+                    return yUn.CompareTo(xUn);
                 }
             }
         }
