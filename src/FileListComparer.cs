@@ -47,7 +47,7 @@ namespace DuplicateFinder.Comparers
             long sizeX = ((FileInfo)x).Length;
             long sizeY = ((FileInfo)y).Length;
 
-            return ((FileInfo)x).Length.CompareTo(((FileInfo)y).Length);
+            return sizeX.CompareTo(sizeY);
         }
         #endregion
 
