@@ -37,8 +37,8 @@ namespace DuplicateFinder.Comparers
 
         public int Compare(object x, object y)
         {
-            long xUn;
-            long yUn;
+            long xNumber;
+            long yNumber;
 
             if (this.m_ColumnSortOrder)
             {                
@@ -51,9 +51,9 @@ namespace DuplicateFinder.Comparers
                 {
                     // A cell in a numeric column that is not plain integer text throws a
                     // FormatException from long.Parse.
-                    xUn = long.Parse(((ListViewItem)x).SubItems[this.m_Column].Text);
-                    yUn = long.Parse(((ListViewItem)y).SubItems[this.m_Column].Text);
-                    return xUn.CompareTo(yUn);
+                    xNumber = long.Parse(((ListViewItem)x).SubItems[this.m_Column].Text);
+                    yNumber = long.Parse(((ListViewItem)y).SubItems[this.m_Column].Text);
+                    return xNumber.CompareTo(yNumber);
                 }
             }
             else
@@ -66,9 +66,9 @@ namespace DuplicateFinder.Comparers
                 }
                 else
                 {
-                    xUn = long.Parse(((ListViewItem)x).SubItems[this.m_Column].Text);
-                    yUn = long.Parse(((ListViewItem)y).SubItems[this.m_Column].Text);
-                    return yUn.CompareTo(xUn);
+                    xNumber = long.Parse(((ListViewItem)x).SubItems[this.m_Column].Text);
+                    yNumber = long.Parse(((ListViewItem)y).SubItems[this.m_Column].Text);
+                    return yNumber.CompareTo(xNumber);
                 }
             }
         }
